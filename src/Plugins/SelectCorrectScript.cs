@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Random = UnityEngine.Random;
 
 [Serializable]
-public class i : MonoBehaviour
+public class SelectCorrectScript : MonoBehaviour
 {
 	public QuizLogicScript scriptQuizLogicScript;
 
