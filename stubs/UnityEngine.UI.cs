@@ -1,5 +1,5 @@
 // Stands in for Unity's UI (UnityEngine.UI): it is not the engine, only the members that the game's scripts and the example call.
-// What a screen would show goes to standard output.
+// What a screen would show goes to standard output (a slider when its whole value changes).
 using System;
 
 namespace UnityEngine.UI
@@ -67,7 +67,13 @@ namespace UnityEngine.UI
 		public float value
 		{
 			get { return current; }
-			set { current = Math.Clamp(value, minValue, maxValue); }
+			set
+			{
+				float whole = MathF.Ceiling(current);
+				current = Math.Clamp(value, minValue, maxValue);
+				if (MathF.Ceiling(current) != whole)
+					Console.WriteLine(gameObject.name + " " + MathF.Ceiling(current));
+			}
 		}
 	}
 }

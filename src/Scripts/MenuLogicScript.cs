@@ -24,6 +24,26 @@ public class MenuLogicScript : MonoBehaviour
 		scriptLoadingScreen.LoadLevel();		
 	}
 	
+	public void Campanha ()
+	{
+		levelToLoad = "GameCampanha";
+		
+		string mode = "GameCampanha";
+		PlayerPrefs.SetString("tipogame", mode);
+		
+		scriptLoadingScreen.LoadLevel();
+	}
+	
+	public void Relogio ()
+	{
+		levelToLoad = "GameTime";
+		
+		string mode = "GameTime";
+		PlayerPrefs.SetString("tipogame", mode);
+		
+		scriptLoadingScreen.LoadLevel();
+	}
+	
 	public void Definicoes ()
 	{
 		levelToLoad = "Definicoes";
