@@ -79,12 +79,16 @@ public static class Scenes
 			answers[i].Button = Bind(button, answers[i].wait);
 			answers[i].txtAnswerSelected = texts[i] = Label("answer" + "ABCD"[i], button);
 		}
+		select.btA = answers[0].Button;
+		select.btB = answers[1].Button;
+		select.btC = answers[2].Button;
+		select.btD = answers[3].Button;
 		foreach (GameLogicScript answer in answers)
 		{
-			answer.btA = select.btA = answers[0].Button;
-			answer.btB = select.btB = answers[1].Button;
-			answer.btC = select.btC = answers[2].Button;
-			answer.btD = select.btD = answers[3].Button;
+			answer.btA = select.btA;
+			answer.btB = select.btB;
+			answer.btC = select.btC;
+			answer.btD = select.btD;
 			answer.btNormal = new Sprite { name = "btNormal" };
 			answer.btTouch = new Sprite { name = "btTouch" };
 			answer.btCorrect = new Sprite { name = "btCorrect" };
