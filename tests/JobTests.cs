@@ -161,39 +161,29 @@ public class JobTests : Play
 	[Fact]
 	public void HalfChanceHidesTwoWrongAnswers()
 	{
-		HashSet<string> rights = new HashSet<string>();
-		for (int load = 0; rights.Count < 4; load++)
+		WithTheCorrectAnswerOnEachButton(right =>
 		{
-			Assert.True(load < 100);
-			Load("GameQuiz");
-			string right = Answer(true);
 			Click("btHalfChance");
 			string[] left = "ABCD".Select(c => "btAnswer" + c).Where(Shown).ToArray();
 			Assert.Equal(2, left.Length);
 			Assert.Contains(right, left);
-			rights.Add(right);
-		}
+		});
 	}
 
 	[Fact]
 	public void AudiencePollGivesTheCorrectAnswerTheLargestShare()
 	{
-		HashSet<int> rights = new HashSet<int>();
-		for (int load = 0; rights.Count < 4; load++)
+		WithTheCorrectAnswerOnEachButton(right =>
 		{
-			Assert.True(load < 100);
-			Load("GameQuiz");
-			int right = "ABCD".IndexOf(Answer(true).Last());
 			Click("btProbabilidade");
 			Assert.True(Shown("ShowProbabilidade"));
 			Assert.Equal("D: " + Text("answerD"), Text("txtD"));
 			int[] shares = "ABCD".Select(c => int.Parse(Text("txt" + c + "per").TrimEnd('%'))).ToArray();
 			Assert.Equal(100, shares.Sum());
 			Assert.Equal(4, shares.Distinct().Count());
-			Assert.Equal(shares.Max(), shares[right]);
+			Assert.Equal(shares.Max(), shares["ABCD".IndexOf(right.Last())]);
 			Assert.Equal(shares[3], Value("perGraficoD"));
-			rights.Add(right);
-		}
+		});
 		Click("Fechar");
 		Assert.False(Shown("ShowProbabilidade"));
 	}

@@ -1,5 +1,6 @@
 // Plays the game as the example builds it, with simulated time: fresh PlayerPrefs, a fresh scene and what the screen printed.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -81,5 +82,19 @@ public abstract class Play
 	{
 		string correct = Asked().Element("correct").Value;
 		return "btAnswer" + "ABCD".First(c => (Text("answer" + c) == correct) == right);
+	}
+
+	// Loads GameQuiz until the correct answer has stood on each of the four buttons, and checks each time.
+	protected static void WithTheCorrectAnswerOnEachButton(Action<string> check)
+	{
+		HashSet<string> rights = new HashSet<string>();
+		for (int load = 0; rights.Count < 4; load++)
+		{
+			Assert.True(load < 100);
+			Load("GameQuiz");
+			string right = Answer(true);
+			check(right);
+			rights.Add(right);
+		}
 	}
 }
