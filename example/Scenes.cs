@@ -70,14 +70,13 @@ public static class Scenes
 		score.infoGameOver.SetActive(false);
 
 		GameLogicScript[] answers = new GameLogicScript[4];
-		Text[] texts = new Text[4];
 		for (int i = 0; i < 4; i++)
 		{
 			GameObject button = new GameObject("btAnswer" + "ABCD"[i]);
 			button.AddComponent<AudioSource>();
 			answers[i] = button.AddComponent<GameLogicScript>();
 			answers[i].Button = Bind(button, answers[i].wait);
-			answers[i].txtAnswerSelected = texts[i] = Label("answer" + "ABCD"[i], button);
+			answers[i].txtAnswerSelected = Label("answer" + "ABCD"[i], button);
 		}
 		select.btA = answers[0].Button;
 		select.btB = answers[1].Button;
@@ -97,10 +96,10 @@ public static class Scenes
 			answer.Correct = new AudioClip { name = "Correct" };
 			answer.Errado = new AudioClip { name = "Errado" };
 		}
-		quiz.answerA = select.btAtext = texts[0];
-		quiz.answerB = select.btBtext = texts[1];
-		quiz.answerC = select.btCtext = texts[2];
-		quiz.answerD = select.btDtext = texts[3];
+		quiz.answerA = select.btAtext = answers[0].txtAnswerSelected;
+		quiz.answerB = select.btBtext = answers[1].txtAnswerSelected;
+		quiz.answerC = select.btCtext = answers[2].txtAnswerSelected;
+		quiz.answerD = select.btDtext = answers[3].txtAnswerSelected;
 		select.correct = new Sprite { name = "correct" };
 
 		next.btNextQuestion = Bind("btNextQuestion", null, next.NextQuestion);
