@@ -288,9 +288,9 @@ namespace UnityEngine
 	{
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
 
-		public static int GetInt(string key)
+		public static int GetInt(string key, int defaultValue = 0)
 		{
-			return prefs.GetValueOrDefault(key) is int value ? value : 0;
+			return prefs.GetValueOrDefault(key) is int value ? value : defaultValue;
 		}
 
 		public static string GetString(string key)

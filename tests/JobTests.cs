@@ -54,7 +54,6 @@ public class JobTests : Play
 	[Fact]
 	public void AnswerBlinksThenRightScoresAndWrongShowsTheCorrectOneAndEndsTheGame()
 	{
-		PlayerPrefs.SetInt("Sound", 1);
 		PlayerPrefs.SetInt("Show", 1);
 		Load("GameQuiz");
 		string question = Text("Question");
@@ -87,7 +86,6 @@ public class JobTests : Play
 	[Fact]
 	public void FiveRightAnswersShowTheNextLevelUntilClosed()
 	{
-		PlayerPrefs.SetInt("Sound", 1);
 		Load("GameQuiz");
 		for (int i = 0; i < 5; i++)
 		{
@@ -199,7 +197,7 @@ public class JobTests : Play
 		Assert.Equal("923000000", Text("txtTelefone"));
 		Assert.True(Engine.Enter("txtTelefone", "923111222"));
 		Click("btEnviarMsg");
-		Assert.Contains("open sms:923111222?body=" + Text("Question") + "\n\nEnviado do jogo Conheço Angola", screen.ToString());
+		Assert.Contains("open sms:923111222?body=" + System.Uri.EscapeDataString(Text("Question") + "\n\nEnviado do jogo Conheço Angola") + "\n", screen.ToString());
 		Assert.Equal("923111222", PlayerPrefs.GetString("TelefoneNumber"));
 		Assert.False(Shown("MaskTelefone"));
 	}
@@ -208,13 +206,15 @@ public class JobTests : Play
 	public void SettingsSwitchSoundShowAndSmsAndKeepThem()
 	{
 		Load("Definicoes");
+		Assert.Equal("imgSound", Sprite("btSound"));
+		Click("btSound");
 		Assert.Equal("imgSoundOff", Sprite("btSound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+		Assert.Contains("Musica stops", screen.ToString());
 		Click("btSound");
 		Assert.Equal("imgSound", Sprite("btSound"));
 		Assert.Contains("Musica plays", screen.ToString());
 		Click("btSound");
-		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
-		Assert.Contains("Musica stops", screen.ToString());
 		Click("btShow");
 		Click("btSMS");
 		Click("btSMS");

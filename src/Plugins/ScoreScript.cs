@@ -61,7 +61,7 @@ public class ScoreScript : MonoBehaviour
 
 	public virtual void ShowNivel()
 	{
-		int NivelUpSound = PlayerPrefs.GetInt("Sound");
+		int NivelUpSound = PlayerPrefs.GetInt("Sound", 1);
 		if (NivelUpSound == 1)
 		{
 			GetComponent<AudioSource>().PlayOneShot(NivelUp);

@@ -30,7 +30,7 @@ public class SoundScript : MonoBehaviour
 
 	public virtual void Inicio()
 	{
-		Sound = PlayerPrefs.GetInt("Sound");
+		Sound = PlayerPrefs.GetInt("Sound", 1);
 		if (RuntimeServices.EqualityOperator(Sound, 1) || RuntimeServices.EqualityOperator(Sound, null))
 		{
 			((Image)btSound.GetComponent(typeof(Image))).sprite = imgSound;

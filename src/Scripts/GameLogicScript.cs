@@ -40,7 +40,7 @@ public class GameLogicScript : MonoBehaviour
 	// Butao a piscar
 	public IEnumerator BlinkButton ()
 	{     
-		int Sound = PlayerPrefs.GetInt("Sound");
+		int Sound = PlayerPrefs.GetInt("Sound", 1);
 		if (Sound == 1)
 		GetComponent<AudioSource>().PlayOneShot(SuspenseAnswer);
 		yield return new WaitForSeconds(0.5f);
@@ -49,7 +49,7 @@ public class GameLogicScript : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		
 		((Image)Button.GetComponent(typeof(Image))).sprite = btTouch;
-		Sound = PlayerPrefs.GetInt("Sound");
+		Sound = PlayerPrefs.GetInt("Sound", 1);
 		if (Sound == 1)
 			GetComponent<AudioSource>().PlayOneShot(SuspenseAnswer);
 		yield return new WaitForSeconds(0.5f);
@@ -59,7 +59,7 @@ public class GameLogicScript : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		
 		((Image)Button.GetComponent(typeof(Image))).sprite = btTouch;
-		Sound = PlayerPrefs.GetInt("Sound");
+		Sound = PlayerPrefs.GetInt("Sound", 1);
 		if (Sound == 1)
 			GetComponent<AudioSource>().PlayOneShot(SuspenseAnswer);
 		yield return new WaitForSeconds(0.5f);
@@ -95,7 +95,7 @@ public class GameLogicScript : MonoBehaviour
 			if (answerSelected == sCorrecto)
 			{
 				((Image)Button.GetComponent(typeof(Image))).sprite = btCorrect;
-				int Sound = PlayerPrefs.GetInt("Sound");
+				int Sound = PlayerPrefs.GetInt("Sound", 1);
 				if (Sound == 1)
 					GetComponent<AudioSource>().PlayOneShot(Correct);
 				scriptScoreScript.ScorePlus();
@@ -106,7 +106,7 @@ public class GameLogicScript : MonoBehaviour
 			{
 				((Image)Button.GetComponent(typeof(Image))).sprite = btError;
 				scriptSelectCorrectScript.SelectCorrect();
-				int Sound = PlayerPrefs.GetInt("Sound");
+				int Sound = PlayerPrefs.GetInt("Sound", 1);
 				if (Sound == 1)
 					GetComponent<AudioSource>().PlayOneShot(Errado);
 				yield return new WaitForSeconds(1);

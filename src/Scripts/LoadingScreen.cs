@@ -32,6 +32,7 @@ public class LoadingScreen : MonoBehaviour
 		while (!async.isDone)
 		{ 
 			loadedProgress = (int)(async.progress * 10);
+			progressBar.value = loadedProgress;
 			Debug.Log("Progress: " + loadedProgress);
 			yield return null;
 		}

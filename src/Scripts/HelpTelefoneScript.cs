@@ -29,7 +29,7 @@ public class HelpTelefoneScript : MonoBehaviour
 
 			Debug.Log (PhoneNumber + " " +  (msgAmigo));
 
-			string smsString = string.Format("sms:{0}?body={1}", PhoneNumber, msgAmigo);
+			string smsString = string.Format("sms:{0}?body={1}", PhoneNumber, System.Uri.EscapeDataString(msgAmigo));
 			Application.OpenURL(smsString);
 	}
 	
