@@ -119,10 +119,10 @@ public class SelectCorrectScript : MonoBehaviour
 			txtBper.text = PerGrupo[3] + "%";
 			txtCper.text = PerGrupo[4] + "%";
 			txtDper.text = PerGrupo[2] + "%";
-			perGraficoA.value = (float)PerGrupo[1];
-			perGraficoB.value = (float)PerGrupo[3];
-			perGraficoC.value = (float)PerGrupo[4];
-			perGraficoD.value = (float)PerGrupo[2];
+			perGraficoA.value = PerGrupo[1];
+			perGraficoB.value = PerGrupo[3];
+			perGraficoC.value = PerGrupo[4];
+			perGraficoD.value = PerGrupo[2];
 		}
 		if (btBtext.text == sCorrecto)
 		{
@@ -130,10 +130,10 @@ public class SelectCorrectScript : MonoBehaviour
 			txtBper.text = PerGrupo[1] + "%";
 			txtCper.text = PerGrupo[2] + "%";
 			txtDper.text = PerGrupo[3] + "%";
-			perGraficoA.value = (float)PerGrupo[4];
-			perGraficoB.value = (float)PerGrupo[1];
-			perGraficoC.value = (float)PerGrupo[2];
-			perGraficoD.value = (float)PerGrupo[3];
+			perGraficoA.value = PerGrupo[4];
+			perGraficoB.value = PerGrupo[1];
+			perGraficoC.value = PerGrupo[2];
+			perGraficoD.value = PerGrupo[3];
 		}
 		if (btCtext.text == sCorrecto)
 		{
@@ -141,10 +141,10 @@ public class SelectCorrectScript : MonoBehaviour
 			txtBper.text = PerGrupo[4] + "%";
 			txtCper.text = PerGrupo[1] + "%";
 			txtDper.text = PerGrupo[2] + "%";
-			perGraficoA.value = (float)PerGrupo[3];
-			perGraficoB.value = (float)PerGrupo[4];
-			perGraficoC.value = (float)PerGrupo[1];
-			perGraficoD.value = (float)PerGrupo[2];
+			perGraficoA.value = PerGrupo[3];
+			perGraficoB.value = PerGrupo[4];
+			perGraficoC.value = PerGrupo[1];
+			perGraficoD.value = PerGrupo[2];
 		}
 		if (btDtext.text == sCorrecto)
 		{
@@ -152,10 +152,10 @@ public class SelectCorrectScript : MonoBehaviour
 			txtBper.text = PerGrupo[2] + "%";
 			txtCper.text = PerGrupo[3] + "%";
 			txtDper.text = PerGrupo[1] + "%";
-			perGraficoA.value = (float)PerGrupo[4];
-			perGraficoB.value = (float)PerGrupo[2];
-			perGraficoC.value = (float)PerGrupo[3];
-			perGraficoD.value = (float)PerGrupo[1];
+			perGraficoA.value = PerGrupo[4];
+			perGraficoB.value = PerGrupo[2];
+			perGraficoC.value = PerGrupo[3];
+			perGraficoD.value = PerGrupo[1];
 		}
 	}
 
@@ -177,16 +177,14 @@ public class SelectCorrectScript : MonoBehaviour
 		PerGrupo.Add(0);
 		PerGrupo.Add(0);
 		PerGrupo.Add(0);
-		int n = Random.Range(49, 55);
-		int perO = n;
+		int perO = Random.Range(49, 55);
 		PerGrupo[1] = perO;
 		int sobra = PerGrupo[0] - perO;
-		int perOD = sobra * n / 100;
+		int perOD = sobra * perO / 100;
 		PerGrupo[2] = perOD;
-		int perOC = perOD * n / 150;
-		int perOCa = perOC;
+		int perOC = perOD * perO / 150;
 		PerGrupo[3] = perOC;
-		int sobraA = 100 - (perO + perOD + perOCa);
+		int sobraA = 100 - (perO + perOD + perOC);
 		PerGrupo[4] = sobraA;
 	}
 
