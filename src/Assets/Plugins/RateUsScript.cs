@@ -20,13 +20,13 @@ public class RateUsScript : MonoBehaviour
 		maskRateUs.SetActive(false);
 		TesteNoThanks();
 		ActiveRateUs();
-		UnityEngine.Debug.Log((object)ActiveorNot);
+		Debug.Log(ActiveorNot);
 	}
 
 	public virtual void ActiveRateUs()
 	{
 		numBeforeAsking = PlayerPrefs.GetInt("rateUs");
-		if (null == (object)numBeforeAsking || numBeforeAsking == 0)
+		if (numBeforeAsking == 0)
 		{
 			numBeforeAsking = numBetweenAsk;
 			PlayerPrefs.SetInt("rateUs", numBeforeAsking);
@@ -55,7 +55,7 @@ public class RateUsScript : MonoBehaviour
 	public virtual void TesteNoThanks()
 	{
 		ActiveorNot = PlayerPrefs.GetInt("activeRateUs");
-		if (null == (object)ActiveorNot || ActiveorNot == 0)
+		if (ActiveorNot == 0)
 		{
 			ActiveorNot = 2;
 			PlayerPrefs.SetInt("activeRateUs", ActiveorNot);
