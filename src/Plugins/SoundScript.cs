@@ -54,9 +54,8 @@ public class SoundScript : MonoBehaviour
 			((Image)btSound.GetComponent(typeof(Image))).sprite = imgSound;
 			PlayerPrefs.SetInt("Sound", 1);
 			Inicio();
-			for (int i = 0, source_Length = allAudioSources.Length; i < source_Length; i++)
+			foreach (AudioSource source in allAudioSources)
 			{
-				var source = allAudioSources[i];
 				source.Play();
 			}
 		}
@@ -67,10 +66,9 @@ public class SoundScript : MonoBehaviour
 				((Image)btSound.GetComponent(typeof(Image))).sprite = imgSoundOff;
 				PlayerPrefs.SetInt("Sound", 0);
 				Inicio();
-				for (int i1 = 0, source_Length1 = allAudioSources.Length; i1 < source_Length1; i1++)
+				foreach (AudioSource source in allAudioSources)
 				{
-					var source1 = allAudioSources[i1];
-					source1.Stop();
+					source.Stop();
 				}
 			}
 		}
