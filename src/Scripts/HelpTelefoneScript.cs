@@ -49,7 +49,7 @@ public class HelpTelefoneScript : MonoBehaviour
 	
 	public void EnviarSMS()
 	{
-		telefoneNumber = txtTelefone.text.ToString();
+		telefoneNumber = txtTelefone.text;
 		PlayerPrefs.SetString("TelefoneNumber", telefoneNumber);		
 		MaskTelefone.SetActive(false);
 		btEnviarMsg.interactable = false;
