@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, played through its buttons, keys and frames.
+// One test a job of the game, played through its buttons, keys and frames.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
